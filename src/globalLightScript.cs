@@ -1,0 +1,23 @@
+using UnityEngine;
+using DG.Tweening;
+
+public class globalLightScript : MonoBehaviour {
+
+    Light lightt;
+
+    void Awake()
+    {
+        lightt = GetComponent<Light>();
+    }
+    /// <summary>
+    /// lightUp always ends at intensity 1. lightDown takes any end value.
+    /// </summary>
+    public void lightUp(float duration)
+    {
+        lightt.DOIntensity(1, duration).SetEase(Ease.InSine);
+    }
+    public void lightDown(float endValue, float duration)
+    {
+        lightt.DOIntensity(endValue, duration);
+    }
+}

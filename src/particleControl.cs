@@ -1,0 +1,26 @@
+using UnityEngine;
+
+public class particleControl : MonoBehaviour {
+
+    public GameObject pfxPrefab;
+
+    ParticleSystem psystem;
+
+    // Use this for initialization
+    void Start ()
+    {
+        psystem = pfxPrefab.GetComponent<ParticleSystem>();
+	}
+	
+	// Update is called once per frame
+	void Update ()
+    {
+	    // Each Space press spawns a copy at the origin. Copies are not tracked or removed here.
+	    if(Input.GetKeyDown(KeyCode.Space))
+        {
+            print("key");
+            GameObject tmp = Instantiate(pfxPrefab, new Vector3(0f, 0f, 0f), Quaternion.identity);
+        }
+           
+	}
+}
