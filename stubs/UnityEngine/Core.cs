@@ -22,6 +22,8 @@ namespace UnityEngine
         public static IDisposable AssetScope() => null;
         /// <summary>Destroys every object, forgets scenes' objects, statics of the stand-ins, time and keys (registered scenes and assets stay).</summary>
         public static void Reset() { }
+        /// <summary>Raised by Reset so that stand-ins drop their own state (tweens, Steam stats, caches).</summary>
+        public static event Action resetting;
         /// <summary>Runs one frame (see design.md section 2).</summary>
         public static void Frame() { }
     }
