@@ -1,4 +1,3 @@
 // Stand-in for Unity's standard-assets image effects (UnityStandardAssets.ImageEffects): only the
-// component and its enabled flag; nothing is drawn.
+// colour-correction component, used through its enabled flag (Behaviour.enabled); nothing is drawn.
 namespace UnityStandardAssets.ImageEffects { public class ColorCorrectionCurves : UnityEngine.MonoBehaviour { } }
-
