@@ -20,6 +20,7 @@ public class AssetManager : MonoBehaviour {
         else
         {
             instance = this;
+            ASSET_MANAGER.loadAssets();
         }
     }
 
