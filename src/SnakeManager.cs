@@ -21,10 +21,12 @@ public class SnakeManager : MonoBehaviour {
 	public List<int> snakePath = new List<int> ();
 
 	/// <summary>
-	/// The entry piece at the entry cell, and the head object on top of it.
+	/// The entry piece at the entry cell (the hole, drawn whole once shown), and the head object on
+	/// top of it.
 	/// </summary>
 	public void drawHead(float x, float y, int cellId, BodyPart part, SnakeDirection dir){
 		addPiece (x, y, cellId, part, dir);
+		snakeBody [0].tile.GetComponent<TileMaskingScript> ().fullshown = true;
 		Instantiate (headPrefab, new Vector3 (x, y, 0), Quaternion.identity);
 	}
 

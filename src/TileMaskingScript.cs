@@ -1,5 +1,6 @@
 // On every snake piece sprite: the piece is masked (not drawn) while the head is over it, until it
-// is shown whole (the tail once the snake has left the entry cell, a hole or tail at a teleport).
+// is shown whole (the entry hole, the tail once the snake has left the entry cell, the hole and
+// the tail at a teleport). Pieces the snake has passed are replaced by Spine pieces anyway.
 using UnityEngine;
 using DG.Tweening;
 
