@@ -11,14 +11,18 @@ namespace Host
     {
         public static void TitleScreen()
         {
-            // Persistent objects; each keeps only its first instance across scene loads.
-            GameObject assets = Obj("AssetManager");
-            assets.AddComponent<AssetManager>();
-            assets.AddComponent<ASSET_MANAGER>();
-            Obj("PLAYER_PROGRESS").AddComponent<PLAYER_PROGRESS>();
-            Obj("steam_test").AddComponent<steam_test>();
-            Obj("ScreenShot").AddComponent<ScreenShot>();
-            TitleMusic();
+            // Persistent objects (they keep themselves across scene loads), made once as a boot
+            // scene would: ScreenShot, unlike the others, does not drop a second copy of itself.
+            if (Object.FindObjectOfType<PLAYER_PROGRESS>() == null)
+            {
+                GameObject assets = Obj("AssetManager");
+                assets.AddComponent<AssetManager>();
+                assets.AddComponent<ASSET_MANAGER>();
+                Obj("PLAYER_PROGRESS").AddComponent<PLAYER_PROGRESS>();
+                Obj("steam_test").AddComponent<steam_test>();
+                Obj("ScreenShot").AddComponent<ScreenShot>();
+            }
+            TitleMusic();   // ends itself in the game scene, so made on every visit (a second copy drops itself)
 
             Camera();
             EventSystem events = Events<StandaloneInputModule>(null);
