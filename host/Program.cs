@@ -67,7 +67,7 @@ namespace Host
 
         public static void Main(string[] args)
         {
-            Engine.output = line => Console.WriteLine("[" + Time.time.ToString("F2", CultureInfo.InvariantCulture) + "] " + line);
+            Engine.output = line => Console.WriteLine("[" + Time.time.ToString("F2", CultureInfo.InvariantCulture) + "] " + line.TrimEnd());
             Setup();
             Start();
             using TextReader input = args.Length > 0 ? new StreamReader(args[0]) : Console.In;

@@ -180,7 +180,17 @@ namespace UnityEngine
     public class Renderer : Component
     {
         Material own;
-        public bool enabled { get; set; } = true;
+        bool on = true;
+        /// <summary>A scene renderer that is switched on prints <c>shown: &lt;object name&gt;</c>: that is when a player sees it appear.</summary>
+        public bool enabled
+        {
+            get => on;
+            set
+            {
+                if (value && !on && gameObject != null && gameObject.InScene) Engine.Print("shown: " + name);
+                on = value;
+            }
+        }
         /// <summary>This renderer's own material, made on first use from sharedMaterial (or the default sprite shader).
         /// A copied renderer still points at the original's material, which is owned by the original, so it makes its own.</summary>
         public Material material
@@ -297,7 +307,9 @@ namespace UnityEngine
         public bool mute { get; set; }
         public bool loop { get; set; }
         public float volume { get; set; } = 1;
+        public bool playOnAwake { get; set; } = true;
         public bool isPlaying => playing;
+        void Awake() { if (playOnAwake) Play(); }
         public void Play()
         {
             if (clip == null) return;
