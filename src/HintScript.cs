@@ -9,9 +9,7 @@ public class HintScript : MonoBehaviour {
 
 	void Awake(){
 		rend = GetComponent<SpriteRenderer> ();
-		Color c = rend.color;
-		c.a = 0;
-		rend.color = c;
+		rend.color = GLOBAL.transparent;
 	}
 
 	public void play(float delay){

@@ -8,9 +8,7 @@ public class HoverScript : MonoBehaviour {
 
 	void Awake(){
 		rend = GetComponent<SpriteRenderer> ();
-		Color c = rend.color;
-		c.a = 0;
-		rend.color = c;
+		rend.color = GLOBAL.transparent;
 	}
 
 	public void show(){

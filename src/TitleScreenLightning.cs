@@ -9,9 +9,7 @@ public class TitleScreenLightning : MonoBehaviour {
 
 	void Awake(){
 		rend = GetComponent<SpriteRenderer> ();
-		Color c = rend.color;
-		c.a = 0;
-		rend.color = c;
+		rend.color = GLOBAL.transparent;
 	}
 
 	void Start(){
@@ -31,9 +29,7 @@ public class TitleScreenLightning : MonoBehaviour {
 	public void setDisabled(){
 		CancelInvoke ("flash");
 		rend.DOKill ();
-		Color c = rend.color;
-		c.a = 0;
-		rend.color = c;
+		rend.color = GLOBAL.transparent;
 	}
 
 	public void setEnabled(){
