@@ -30,7 +30,6 @@ public class BoardManager : MonoBehaviour {
 		levelData = Resources.Load<LevelData> ("level_data/level" + LEVELS_GLOBAL.getLevelFileName (LEVELS_GLOBAL.getCurrentLevel ()));
 		rows = levelData.map.Count;
 		columns = levelData.map [0].Length;
-		levelData.boardGraph = new BoardGraph (columns, rows);
 		enterPosition = levelData.enterPosition;
 
 		skulls = levelData.skulls;

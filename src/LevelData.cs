@@ -60,10 +60,19 @@ public class LevelData : ScriptableObject {
 	public List<UnderWaterLight> underWaterLights = new List<UnderWaterLight> ();
 	public Color32 backgroundTintColor = new Color32 (255, 255, 255, 255);
 
+	BoardGraph graph;
+
 	/// <summary>
-	/// Not in the file: BoardManager builds it from the map when it loads the level.
+	/// Not in the file: made from the map on first use.
 	/// </summary>
-	public BoardGraph boardGraph;
+	public BoardGraph boardGraph {
+		get {
+			if (graph == null) {
+				graph = new BoardGraph (map [0].Length, map.Count);
+			}
+			return graph;
+		}
+	}
 }
 
 /// <summary>
