@@ -59,7 +59,7 @@ namespace UnityEngine.Events
         {
             if (wanted == typeof(GameObject) && argument is Component c) return c.gameObject;
             if (typeof(Component).IsAssignableFrom(wanted) && argument is GameObject go)
-                return typeof(GameObject).GetMethod("GetComponent", Type.EmptyTypes).MakeGenericMethod(wanted).Invoke(go, null);
+                return go.comps.Find(wanted.IsInstanceOfType);
             return argument;
         }
     }
