@@ -2,7 +2,6 @@
 using System.Linq;
 using UnityEngine;
 using UnityEngine.EventSystems;
-using UnityEngine.SceneManagement;
 using Xunit;
 
 public class JobTests
@@ -66,8 +65,7 @@ public class JobTests
     [Fact]
     public void LevelStartShowsBoardCountsDownAndFreesTheSnake()
     {
-        var game = new TestGame();
-        Open(3);    // locks: 4 waypoints, 4 items; countdown "3" at 2.1 s, "2" at 3.1 s, "1" at 4.1 s
+        var game = new TestGame().Open(3);    // locks: 4 waypoints, 4 items; countdown "3" at 2.1 s, "2" at 3.1 s, "1" at 4.1 s
         game.Play("wait 2.3\nH");
         Assert.Equal(new Vector3(-1152, 704, 0), GameObject.Find("locks(Clone)").transform.position);
         Assert.Equal(24, GameLogic.boardManager.grid.Length);
@@ -154,15 +152,6 @@ public class JobTests
     }
 
     static ChestScript[] Chests() => GameObject.FindGameObjectsWithTag("Item").Select(g => g.GetComponent<ChestScript>()).ToArray();
-
-    /// <summary>Opens level index i as the level screen does (levels before it completed), without waiting.</summary>
-    static void Open(int i)
-    {
-        while (PLAYER_PROGRESS.progressData.progress.Count < i)
-            PLAYER_PROGRESS.progressData.progress.Add(new PLAYER_PROGRESS.levelData(PLAYER_PROGRESS.progressData.progress.Count, 20, 1));
-        LEVELS_GLOBAL.setCurrentLevel(i);
-        SceneManager.LoadScene("_Main");
-    }
 
     static GameObject Selected() => Object.FindObjectOfType<EventSystem>().currentSelectedGameObject;
 

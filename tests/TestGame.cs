@@ -37,14 +37,17 @@ sealed class TestGame
     }
 
     /// <summary>Opens level index i as the level screen does, with the levels before it completed.</summary>
-    public TestGame AtLevel(int i)
+    public TestGame Open(int i)
     {
         while (PLAYER_PROGRESS.progressData.progress.Count < i)
             PLAYER_PROGRESS.progressData.progress.Add(new PLAYER_PROGRESS.levelData(PLAYER_PROGRESS.progressData.progress.Count, 20, 1));
         LEVELS_GLOBAL.setCurrentLevel(i);
         SceneManager.LoadScene("_Main");
-        return Play("wait 6.5");
+        return this;
     }
+
+    /// <summary>Opens level index i and waits until the countdown is over.</summary>
+    public TestGame AtLevel(int i) => Open(i).Play("wait 6.5");
 
     public bool Saw(string text) => lines.Any(l => l.Contains(text));
     public int Count(string text) => lines.Count(l => l.Contains(text));
