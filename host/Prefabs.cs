@@ -199,17 +199,24 @@ namespace Host
             OnSelect(levelIcon, icon);
             icon.slot = SpriteObj("slot", levelIcon);
             icon.padlock = SpriteObj("padlock", levelIcon);
-            SpriteObj("shackle", icon.padlock);
+            SeeThrough(SpriteObj("shackle", icon.padlock));
 
             icon.images = new List<GameObject>();
-            for (int rate = 0; rate <= 3; rate++) icon.images.Add(SpriteObj("rated " + rate));
+            for (int rate = 0; rate <= 3; rate++) icon.images.Add(SeeThrough(SpriteObj("rated " + rate)));
             icon.innerGlow = SpriteObj("inner glow");
             icon.text = Obj("number");
             icon.text.AddComponent<Text>();
-            icon.padlockSpecial = SpriteObj("special padlock");
+            icon.padlockSpecial = SeeThrough(SpriteObj("special padlock"));
             icon.pumpkin = Obj("pumpkin");
             Skeleton(icon.pumpkin);
             SpriteObj("glow", Obj("bone", icon.pumpkin));
+        }
+
+        /// <summary>The icon's sprites start see-through ("every sprite begins transparent"): LevelIcon.show() fades them in.</summary>
+        static GameObject SeeThrough(GameObject go)
+        {
+            go.GetComponent<SpriteRenderer>().color = GLOBAL.transparent;
+            return go;
         }
 
         /// <summary>TutorialScript.tutorialsPref: one per tutorial level 0-2, texts and an animated hint.</summary>

@@ -45,6 +45,7 @@ public class JobTests
             PLAYER_PROGRESS.progressData.progress.Add(new PLAYER_PROGRESS.levelData(PLAYER_PROGRESS.progressData.progress.Count, 10, rate));
         SaveLoad.Save();
         game = game.Restart().Play(TestGame.ToLevelScreen);
+        Assert.Equal(1, game.Count("sound: title-theme"));   // the level screen's copy of the music goes
         LevelIcon[] icons = Object.FindObjectOfType<LevelScreenController>().levels;
         Assert.Equal(new[] { "rated 3", "rated 1", "rated 2", "rated 0" },
             icons.Take(4).Select(i => i.transform.Cast<Transform>().First(t => t.name.StartsWith("rated")).name.Replace("(Clone)", "")));
@@ -59,6 +60,8 @@ public class JobTests
         Assert.Equal(new[] { "selected: Page 1", "selected: Page 2", "selected: Page 1", "selected: Menu",
                 "scene: TitleScreen", "scene: LevelScreen", "scene: TitleScreen", "scene: LevelScreen", "scene: _Main" },
             game.lines.FindAll(l => l.StartsWith("scene:") || l.StartsWith("selected: Page") || l == "selected: Menu"));
+        Assert.False(game.Saw("sound: title-theme"));
+        Assert.Equal(1, game.Count("sound: game-theme"));
         Assert.Equal(1, LEVELS_GLOBAL.getCurrentLevel());
     }
 
@@ -143,10 +146,12 @@ public class JobTests
         game.AtLevel(12);   // harvest: skull chest at 3, hint chest at 16
         Assert.Equal(2, Chests().Length);
         game.Play("RightArrow 1\nR\nwait 7");
+        Assert.Equal(1, game.Count("shown: bonusCzachaPrefab"));
         Assert.Equal(1, PLAYER_PROGRESS.progressData.totalSkulls);
         Assert.Equal(16, Assert.Single(Chests()).id);
         game.Play("RightArrow 1.6\nDownArrow 0.55\nLeftArrow 0.3\nR\nwait 7");
         Assert.Equal(3, PLAYER_PROGRESS.progressData.hints);
+        Assert.Equal(1, game.Count("shown: bonusHintPrefab"));
         Assert.Empty(Chests());
         Assert.Equal(1, PLAYER_PROGRESS.progressData.totalSkulls);
     }

@@ -1,6 +1,7 @@
 // One short test each for jobs 9-15 (shared/design.md section 6), through the game as the host starts it.
 using System;
 using System.IO;
+using System.Linq;
 using Steamworks;
 using UnityEngine;
 using Xunit;
@@ -9,19 +10,24 @@ public class ProgressJobTests
 {
     static PLAYER_PROGRESS.PROGRES_DATA Saved => PLAYER_PROGRESS.progressData;
     static bool HintShown => UnityEngine.Object.FindObjectOfType<HintScript>() != null;
+    static int HintMarkers => GameLogic.hintPaths.Sum(p => p.Count);   // deployHints makes one per path cell
 
     [Fact]
     public void HintUsesStoredOneOrIsFreeOnTutorial()
     {
         var g = new TestGame().AtLevel(3);   // then 4 (both paid), then 0 (tutorial, free)
         Saved.hints = 1;
-        g.Play("H");
+        g.Play("H\nwait 2");
         Assert.True(HintShown);
+        Assert.Equal(HintMarkers, g.Count("shown: hintPrefab"));   // each marker as it fades in
         Assert.Equal(0, Saved.hints);
+        g.Clear();
         g.AtLevel(4).Play("H");
         Assert.False(HintShown);
-        g.AtLevel(0).Play("H");
+        Assert.False(g.Saw("shown: hintPrefab"));
+        g.AtLevel(0).Play("H\nwait 2");
         Assert.True(HintShown);
+        Assert.Equal(HintMarkers, g.Count("shown: hintPrefab"));
         Assert.Equal(0, Saved.hints);
     }
 
@@ -88,12 +94,14 @@ public class ProgressJobTests
         var g = new TestGame().Play("wait 1.5\nDownArrow\nwait 0.3\nReturn\nwait 1.5\nLeftArrow\nwait 0.5");
         Assert.True(GLOBAL.settings.musicMute);
         g.AtLevel(0).Play("RightArrow 3");
-        g.Restart().Play("wait 1");
+        g = g.Restart().Play("wait 1");
         Assert.True(GLOBAL.settings.musicMute);
         Assert.True(MusicScript.instance.GetComponent<AudioSource>().mute);
         Assert.Equal(3, Saved.progress[0].rate);
         Assert.Equal(3, Saved.totalSkulls);
         Assert.Equal(1, LEVELS_GLOBAL.currentLevel);
+        g.AtLevel(1);
+        Assert.False(g.Saw("sound: title-theme") || g.Saw("sound: game-theme"));   // muted before it is heard
     }
 
     [Fact]

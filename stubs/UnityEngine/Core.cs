@@ -66,6 +66,7 @@ namespace UnityEngine
             tick?.Invoke(Time.deltaTime);
             Phase(m => m.onGUI);
             ProcessDestroys();
+            AudioSource.EndOfFrame();
             LoadPending();
             Compact();
             inFrame = false;

@@ -30,6 +30,9 @@ namespace UnityEngine
                 foreach (var f in Fields(from.GetType()))
                     f.SetValue(to, Remap(f.GetValue(from), map));
             Engine.EndDefer();
+            if (!copy.destroyed)
+                foreach (var r in copy.GetComponentsInChildren<SpriteRenderer>())
+                    if (r.Seen && r.color.a > 0) Engine.Print("shown: " + r.name);
             return (T)map[original];
         }
 

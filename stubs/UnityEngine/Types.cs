@@ -218,8 +218,19 @@ namespace UnityEngine
     }
     public class SpriteRenderer : Renderer
     {
-        public Color color { get; set; } = Color.white;
+        Color tint = Color.white;
+        /// <summary>A switched-on scene sprite whose alpha goes from 0 to above 0 prints <c>shown: &lt;object name&gt;</c>.</summary>
+        public Color color
+        {
+            get => tint;
+            set
+            {
+                if (tint.a <= 0 && value.a > 0 && Seen) Engine.Print("shown: " + name);
+                tint = value;
+            }
+        }
         public Sprite sprite { get; set; }
+        internal bool Seen => enabled && gameObject != null && gameObject.InScene;
     }
     public class MeshRenderer : Renderer { }
     public class MeshFilter : Component
@@ -299,9 +310,18 @@ namespace UnityEngine
         }
     }
 
-    /// <summary>Prints "sound: &lt;clip name&gt;" where a sound would be heard.</summary>
+    /// <summary>Prints "sound: &lt;clip name&gt;" where a sound would be heard: PlayOneShot at once, Play at the end of
+    /// the frame if the source still exists, plays and is not muted then.</summary>
     public class AudioSource : Behaviour
     {
+        static readonly List<AudioSource> started = new List<AudioSource>();
+        static AudioSource() { Engine.resetting += started.Clear; }
+        internal static void EndOfFrame()
+        {
+            var list = started.ToArray();
+            started.Clear();
+            foreach (var s in list) if (s != null && s.playing) s.Sound(s.clip);
+        }
         bool playing;
         public AudioClip clip { get; set; }
         public bool mute { get; set; }
@@ -314,7 +334,7 @@ namespace UnityEngine
         {
             if (clip == null) return;
             playing = true;
-            Sound(clip);
+            if (!started.Contains(this)) started.Add(this);
         }
         public void Stop() { playing = false; }
         public void PlayOneShot(AudioClip clip) { if (clip != null) Sound(clip); }
