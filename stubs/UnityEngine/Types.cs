@@ -187,10 +187,11 @@ namespace UnityEngine
             get => on;
             set
             {
-                if (value && !on && gameObject != null && gameObject.InScene) Engine.Print("shown: " + name);
+                if (value && !on && InScene) Engine.Print("shown: " + name);
                 on = value;
             }
         }
+        internal bool InScene => gameObject != null && gameObject.InScene;
         /// <summary>This renderer's own material, made on first use from sharedMaterial (or the default sprite shader).
         /// A copied renderer still points at the original's material, which is owned by the original, so it makes its own.</summary>
         public Material material
@@ -230,7 +231,7 @@ namespace UnityEngine
             }
         }
         public Sprite sprite { get; set; }
-        internal bool Seen => enabled && gameObject != null && gameObject.InScene;
+        internal bool Seen => enabled && InScene;
     }
     public class MeshRenderer : Renderer { }
     public class MeshFilter : Component
