@@ -9,4 +9,8 @@ public class FailController : MonoBehaviour {
 		GameLogic.flash ();
 		Camera.main.transform.DOShakePosition (1f, 10f, 10, 90);
 	}
+
+	void flashOff(){
+		GameLogic.cameraFlash.enabled = false;
+	}
 }

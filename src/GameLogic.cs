@@ -649,7 +649,8 @@ public class GameLogic : MonoBehaviour {
 
 	public static void flash(){
 		cameraFlash.enabled = true;
-		cameraFlash.enabled = false;
+		// Switched off a moment later, so that the flash is drawn.
+		fail.Invoke ("flashOff", 0.1f);
 	}
 
 

@@ -290,13 +290,12 @@ public class LevelScreenController : MonoBehaviour {
     }
 
     /// <summary>
-    /// Used when the whole page is still locked. The tabs' upward link is cleared only if the
-    /// fourth-from-last icon is unlocked, which a page below the last unlocked level won't normally
-    /// have.
+    /// Used when the whole page is still locked: the tabs' upward link is cleared, so it does not
+    /// point at an icon of the page shown before.
     /// </summary>
     void disableSelectLevels() {
         for (int i = 0; i < scrollIcons.Length; i++) {
-            if (!levels[levels.Length - 4].locked) {
+            if (levels[levels.Length - 4].locked) {
                 scrollIcons[i].GetComponent<ScrollLevelsIcon>().setUpperNavi(null);;
             }
         }

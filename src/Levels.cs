@@ -128,7 +128,7 @@ public class Levels : MonoBehaviour
 
     public void unlockLevel(int i)
     {
-        levels[i].unlock(PLAYER_PROGRESS.progressData.progress[i].id);
+        levels[i].unlock(PLAYER_PROGRESS.progressData.progress[firstLvlofSet + i].rate);
     }
 
     /// <summary>

@@ -25,9 +25,8 @@ public class MenuButtonLvlScreen : MonoBehaviour {
 
     public void hideButton(float delay, float duration)
     {
-        // Clears every running DOTween tween, not just this button's, before the hide tween
-        // starts.
-        DOTween.Clear(false);
+        // Stops only this button's tweens before the hide tween starts.
+        gameObject.transform.DOKill();
         gameObject.transform.DOScale(Vector3.zero, duration).SetEase(Ease.InBack).SetDelay(delay);
     }
 

@@ -138,7 +138,7 @@ public class PieceOfSnake
 			case SnakeManager.SnakeDirection.DOWN_TOP : return randomizer ? ASSET_MANAGER.sSnake09 : ASSET_MANAGER.sSnake13;
 			case SnakeManager.SnakeDirection.LEFT_TOP : return ASSET_MANAGER.sSnake12;
 			
-			case SnakeManager.SnakeDirection.TOP_RIGHT : return randomizer ? ASSET_MANAGER.sSnake03 : ASSET_MANAGER.sSnake10;
+			case SnakeManager.SnakeDirection.TOP_RIGHT : return ASSET_MANAGER.sSnake10;
 			case SnakeManager.SnakeDirection.DOWN_RIGHT : return ASSET_MANAGER.sSnake01;
 			case SnakeManager.SnakeDirection.LEFT_RIGHT : return randomizer ? ASSET_MANAGER.sSnake11 : ASSET_MANAGER.sSnake15;
 		}

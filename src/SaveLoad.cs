@@ -18,11 +18,11 @@ public static class SaveLoad
     public static bool Load()
     {
         // A missing file returns false and leaves progressData as it was. A file of another type
-        // makes the cast throw.
+        // makes the cast throw; the using declaration still closes the file.
         if (File.Exists(Application.persistentDataPath + "/savedGame.ppg"))
         {
             BinaryFormatter bf = new BinaryFormatter();
-            FileStream file = File.Open(Application.persistentDataPath + "/savedGame.ppg", FileMode.Open);
+            using FileStream file = File.Open(Application.persistentDataPath + "/savedGame.ppg", FileMode.Open);
             PLAYER_PROGRESS.progressData = (PLAYER_PROGRESS.PROGRES_DATA)bf.Deserialize(file);
             file.Close();
             return true;
@@ -47,7 +47,7 @@ public static class SaveLoad
         if (File.Exists(Application.persistentDataPath + "/settings.ppg"))
         {
             BinaryFormatter bf = new BinaryFormatter();
-            FileStream file = File.Open(Application.persistentDataPath + "/settings.ppg", FileMode.Open);
+            using FileStream file = File.Open(Application.persistentDataPath + "/settings.ppg", FileMode.Open);
             GLOBAL.settings = (GLOBAL.SETTINGS)bf.Deserialize(file);
             file.Close();
             return true;

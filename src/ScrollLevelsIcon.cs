@@ -58,9 +58,9 @@ public class ScrollLevelsIcon : MonoBehaviour {
 
 	public void setUpperNavi(GameObject target) {
 		// Navigation is a struct: edit a copy and assign it back, or the change is lost. The
-		// target needs a Button.
+		// target needs a Button; a null target clears the link.
 		Navigation nav = GetComponent<Selectable> ().navigation;
-		nav.selectOnUp = target.GetComponent<Button> ();
+		nav.selectOnUp = target != null ? target.GetComponent<Button> () : null;
 
 		GetComponent<Selectable> ().navigation = nav;
 	}

@@ -32,8 +32,8 @@ public class SettingsButtonMenu : MonoBehaviour {
 	}
 
 	public void hideButton(float delay, float duration) {
-		// This kills every DOTween tween in the game, not only this button's, before the shrink.
-		DOTween.Clear ();
+		// Only this button's tweens are stopped before the shrink.
+		gameObject.transform.DOKill ();
 		gameObject.transform.DOScale (Vector3.zero, duration).SetEase (Ease.InBack).SetDelay(delay);
 	}
 

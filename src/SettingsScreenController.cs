@@ -126,8 +126,8 @@ public class SettingsScreenController : MonoBehaviour {
 
 		menu.hideButton (0f, 0.35f);
 
-		// Escape is re-enabled at once, not on completion, so it stays live during the shrink.
-		enableEsc ();
+		// Escape stays blocked through the shrink until the next pop-up tween calls enableEsc.
+		escPressed = true;
 	}
 
 	private void turnOff() {

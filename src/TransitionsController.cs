@@ -145,9 +145,9 @@ public class TransitionsController : MonoBehaviour
 
 	public void showGUI(float delay)
 	{
-		timer.showGUITimer(0.0f);
-		guiHint.showGUIHint(0.0f);
-		tScoreGUI.showTS(0.0f);
+		timer.showGUITimer(delay);
+		guiHint.showGUIHint(delay);
+		tScoreGUI.showTS(delay);
 	}
 
 	/// <summary>

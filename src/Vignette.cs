@@ -23,6 +23,12 @@ public class Vignette : MonoBehaviour
 		material = new Material(Shader.Find("Postpunk/Vignette"));
 	}
 
+	void OnDestroy ()
+	{
+		// The material made in Awake goes with the component.
+		DestroyImmediate(material);
+	}
+
 	void OnRenderImage(RenderTexture source, RenderTexture destination)
 	{
 		// All parameters are pushed every frame, so inspector edits apply immediately.

@@ -29,14 +29,14 @@ public class hurryUpScript : MonoBehaviour {
         // plays.
         if (i == 0)
         {
-            // Snaps any running slide to its end first, so the new slide starts from a settled
-            // position.
-            transform.DOComplete();
+            // Stops any running slide where it is, without its callback, so a slide-out's
+            // deactivate does not switch the banner off.
+            transform.DOKill();
             transform.DOMoveX(targetX, 0.25f).OnComplete(flashRock).SetEase(Ease.OutSine);
         }
         else
         {
-            transform.DOComplete();
+            transform.DOKill();
             transform.DOMoveX(targetX, 0.25f).OnComplete(flashShovel).SetEase(Ease.OutSine);
         }
     }
@@ -44,7 +44,7 @@ public class hurryUpScript : MonoBehaviour {
     {
         skeleton.state.SetAnimation(0, "animation", true);
         audio.playRandomThunder();
-        transform.DOComplete();
+        transform.DOKill();
         transform.DOMoveX(targetX, 0.25f).OnComplete(flash).SetEase(Ease.OutSine);
     }
 

@@ -390,10 +390,11 @@ public class steam_test : MonoBehaviour
     }
 
     /// <summary>
-    /// The nested checks pick exactly one tier per call. Example: 120 or more sets ACH_LVL_120 and
-    /// ACH_COMPLETE, 85 sets only ACH_LVL_80, and 45 sets only ACH_LVL_40. Below 20, only exactly 1
-    /// or 3 set anything. Lower tiers are never set by a high value, so they depend on earlier
-    /// calls. m_lvl is only kept locally and is not written as a Steam stat here.
+    /// The nested checks pick exactly one tier per call. Example: 120 or more sets ACH_LVL_120 (and
+    /// ACH_COMPLETE once every other achievement is earned), 85 sets only ACH_LVL_80, and 45 sets
+    /// only ACH_LVL_40. Below 20, only exactly 1 or 3 set anything. Lower tiers are never set by a
+    /// high value, so they depend on earlier calls. m_lvl is only kept locally and is not written
+    /// as a Steam stat here.
     /// </summary>
     public static void levelComplete(int lvl) {
         m_lvl = lvl;
@@ -447,8 +448,18 @@ public class steam_test : MonoBehaviour
             //007 - dojdz do 120 levelu
             Debug.Log("007 - dojdz do 120 levelu");
             SteamUserStats.SetAchievement(Achievement.ACH_LVL_120.ToString());
-            // Granted together with the top level tier, whatever else has been unlocked.
-            SteamUserStats.SetAchievement(Achievement.ACH_COMPLETE.ToString());
+            // Granted with the top level tier only once every other achievement is earned.
+            bool all = true;
+            foreach (Achievement_t ach in m_Achievements) {
+                bool achieved;
+                SteamUserStats.GetAchievement(ach.m_eAchievementID.ToString(), out achieved);
+                if (!achieved && ach.m_eAchievementID != Achievement.ACH_COMPLETE) {
+                    all = false;
+                }
+            }
+            if (all) {
+                SteamUserStats.SetAchievement(Achievement.ACH_COMPLETE.ToString());
+            }
             SteamUserStats.StoreStats();
         }
     }
@@ -458,11 +469,23 @@ public class steam_test : MonoBehaviour
         // gives m_time 5 and still unlocks ACH_TIME_5.
         m_time = Mathf.CeilToInt(t);
         Debug.Log("time : " + t);
-        // Only the 5-second tier is set here.
+        // Each tier is checked on its own, so 4 s sets ACH_TIME_5, ACH_TIME_10 and ACH_TIME_15.
         if (t < 5f) {
             //008 - skoncz dowolny level w mniej niz 5 sekund
             Debug.Log("008 - skoncz dowolny level w mniej niz 5 sekund");
             SteamUserStats.SetAchievement(Achievement.ACH_TIME_5.ToString());
+            SteamUserStats.StoreStats();
+        }
+        if (t < 10f) {
+            //009 - skoncz dowolny level w mniej niz 10 sekund
+            Debug.Log("009 - skoncz dowolny level w mniej niz 10 sekund");
+            SteamUserStats.SetAchievement(Achievement.ACH_TIME_10.ToString());
+            SteamUserStats.StoreStats();
+        }
+        if (t < 15f) {
+            //010 - skoncz dowolny level w mniej niz 15 sekund
+            Debug.Log("010 - skoncz dowolny level w mniej niz 15 sekund");
+            SteamUserStats.SetAchievement(Achievement.ACH_TIME_15.ToString());
             SteamUserStats.StoreStats();
         }
     }

@@ -31,6 +31,8 @@ public class JobTests
         Assert.False(Object.FindObjectOfType<MenuController>().settings.gameObject.activeSelf);
         Assert.Equal(new[] { "selected: Reset progress", "selected: Settings", "selected: Exit" },
             game.lines.FindAll(l => l.StartsWith("selected:") || l.StartsWith("sound:")));
+        game.Play("UpArrow\nwait 0.3\nReturn\nwait 0.3\nEscape\nwait 1");   // Escape while it pops up again: ignored
+        Assert.True(Object.FindObjectOfType<MenuController>().settings.gameObject.activeSelf);
         game = game.Restart().Play("wait 1.5");
         Assert.True(GLOBAL.settings.musicMute && GLOBAL.settings.soundsMute);
         Assert.True(GameObject.FindGameObjectWithTag("musicL").GetComponent<AudioSource>().mute);
@@ -123,6 +125,7 @@ public class JobTests
     {
         var game = new TestGame().AtLevel(3);   // locks (key 4, door 14, button 18, spikes 19), teleport, bridge
         var board = GameLogic.boardManager;
+        ASSET_MANAGER.sSnake10.name = "u-snake-10";   // the spine piece of a turn from down to right
         Assert.False(board.isCellWalkable(14) || board.isCellWalkable(19));
         game.Play("RightArrow 1.3");
         Assert.True(board.isCellWalkable(14) && !board.isCellWalkable(19));
@@ -130,6 +133,7 @@ public class JobTests
         Assert.True(board.isCellWalkable(19));
         game.Play("RightArrow 2\nwait 1");
         Assert.Equal(new[] { 0, 1, 2, 3, 4, 10, 16, 15, 14, 13, 12, 18, 19, 20, 21, 22, 23 }, GameLogic.snakeManager.snakePath);
+        Assert.Equal("u-snake-10(Clone)", GameLogic.snakeManager.snakeBody.Single(p => p.data.cellID == 18).tile.name);
         game.Play("Return\nwait 7\nRightArrow 0.8");
         HeadAt(13);
         game.Play("RightArrow 0.5\nUpArrow 0.8\nwait 1");

@@ -185,7 +185,7 @@ public class LevelScreenRuleTests
 
 public class SteamRuleTests
 {
-    [Theory] // one tier per call; the eye, brain and skull counts on their own
+    [Theory] // one level or score tier per call; the time tiers and the eye, brain and skull counts on their own
     [InlineData("level 1", "ACH_COMPLETE_LEVEL")]
     [InlineData("level 2", "")]
     [InlineData("level 3", "ACH_COMPLETE_BONUS")]
@@ -193,9 +193,12 @@ public class SteamRuleTests
     [InlineData("level 45", "ACH_LVL_40")]
     [InlineData("level 60", "ACH_LVL_60")]
     [InlineData("level 85", "ACH_LVL_80")]
-    [InlineData("level 120", "ACH_LVL_120 ACH_COMPLETE")]
-    [InlineData("time 4.2", "ACH_TIME_5")]
-    [InlineData("time 5", "")]
+    [InlineData("level 120", "ACH_LVL_120")]
+    [InlineData("all level 120", "ACH_LVL_120 ACH_COMPLETE")]   // every other achievement earned before
+    [InlineData("time 4.2", "ACH_TIME_5 ACH_TIME_10 ACH_TIME_15")]
+    [InlineData("time 8", "ACH_TIME_10 ACH_TIME_15")]
+    [InlineData("time 12", "ACH_TIME_15")]
+    [InlineData("time 15", "")]
     [InlineData("score 9 39 29 19", "")]
     [InlineData("score 10 40 30 20", "ACH_POINTS_10 ACH_EYES_40 ACH_BRAINS_30 ACH_SKULLS_20")]
     [InlineData("score 30 0 0 0", "ACH_POINTS_30")]
@@ -208,6 +211,11 @@ public class SteamRuleTests
     public void AchievementTiers(string call, string achievements)
     {
         var game = new TestGame();
+        if (call.StartsWith("all ")) {
+            foreach (string name in Enum.GetNames(typeof(steam_test).GetNestedType("Achievement", System.Reflection.BindingFlags.NonPublic)))
+                if (name != "ACH_COMPLETE" && name != "ACH_LVL_120") SteamUserStats.SetAchievement(name);
+            call = call.Substring(4);
+        }
         game.Clear();
         string[] w = call.Split(' ');
         if (w[0] == "level") steam_test.levelComplete(int.Parse(w[1]));
