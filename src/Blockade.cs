@@ -16,7 +16,7 @@ public class Blockade : MonoBehaviour {
 	/// </summary>
 	void Awake () {
 		pos = this.gameObject.transform.position;
-		dust = Instantiate(ASSET_MANAGER.dust, pos, Quaternion.identity) as GameObject;
+		dust = Instantiate(ASSET_MANAGER.dust, pos, Quaternion.identity);
 		dust.GetComponent <Renderer>().sortingLayerName = "blockades";
 		skeleton = dust.GetComponent<SkeletonAnimation>();
 		skeleton.state.SetAnimation (0, "bum1", false).Complete += delegate{

@@ -224,7 +224,7 @@ public class GameLogic : MonoBehaviour {
 	void deployTiledMap(){
 		Vector3 tiledVec = new Vector3 (-1152, 704, 0);
 		
-		tMap = Instantiate (tiledMap, tiledVec, Quaternion.identity)  as GameObject;
+		tMap = Instantiate (tiledMap, tiledVec, Quaternion.identity);
 		hideTiledLayer ("spikes");
 		hideTiledLayer ("chests");
 		hideTiledLayer ("holes");
@@ -435,7 +435,7 @@ public class GameLogic : MonoBehaviour {
 			for (int j = 0; j < hintPaths [i].Count; j++) {
 				int positionId = hintPaths [i] [j];
 				int nextPositionId = 0;
-				GameObject hint = Instantiate(ASSET_MANAGER.hintPref, boardManager.getCellPositionV3 (positionId), Quaternion.identity) as GameObject;
+				GameObject hint = Instantiate(ASSET_MANAGER.hintPref, boardManager.getCellPositionV3 (positionId), Quaternion.identity);
 				if (j == hintPaths [i].Count - 1) {
 					hint.GetComponent<HintScript> ().playLast(m1);
 				} else {
@@ -581,7 +581,7 @@ public class GameLogic : MonoBehaviour {
 		Vector3 fxPos = trans.guiHint.gameObject.transform.position;
 		fxPos.x -= 200;
 		showFX (fxPos);
-		GameObject glow = Instantiate (ASSET_MANAGER.activationGLow, fxPos, Quaternion.identity) as GameObject;
+		GameObject glow = Instantiate (ASSET_MANAGER.activationGLow, fxPos, Quaternion.identity);
 
 		disableEsc ();
 		disableSnake ();
@@ -607,7 +607,7 @@ public class GameLogic : MonoBehaviour {
 				fxPos = new Vector2 (trans.guiHint.gameObject.transform.GetChild(3).GetChild (1).position.x - 124f, trans.guiHint.gameObject.transform.GetChild(3).GetChild (1).position.y);
 				showFX (fxPos);
 				fxPos = new Vector2 (trans.guiHint.gameObject.transform.position.x - 60, trans.guiHint.gameObject.transform.position.y);
-				GameObject glow = Instantiate (ASSET_MANAGER.activationGLow, fxPos, Quaternion.identity) as GameObject;
+				GameObject glow = Instantiate (ASSET_MANAGER.activationGLow, fxPos, Quaternion.identity);
 			
 			} else if(PLAYER_PROGRESS.getHintNumber() > 0) {
 				
@@ -619,7 +619,7 @@ public class GameLogic : MonoBehaviour {
 				fxPos = new Vector2 (trans.guiHint.gameObject.transform.GetChild (3).GetChild (1).position.x - 124f, trans.guiHint.gameObject.transform.GetChild (3).GetChild (1).position.y);
 				showFX (fxPos);
 				fxPos = new Vector2 (trans.guiHint.gameObject.transform.position.x - 60, trans.guiHint.gameObject.transform.position.y);
-				GameObject glow = Instantiate (ASSET_MANAGER.activationGLow, fxPos, Quaternion.identity) as GameObject;
+				GameObject glow = Instantiate (ASSET_MANAGER.activationGLow, fxPos, Quaternion.identity);
 			
 			}
 		}
@@ -720,9 +720,9 @@ public class GameLogic : MonoBehaviour {
 			Color col = getCustomColor (i);
 			col.a = 0.35f;
 			Vector3 tpPos = boardManager.getCellPositionV3 (posID);
-			GameObject swiet = Instantiate (ASSET_MANAGER.swietlikPref, tpPos, Quaternion.identity) as GameObject;
-			GameObject teleport = Instantiate (ASSET_MANAGER.teleportPref, tpPos, Quaternion.identity) as GameObject;
-			GameObject fx = Instantiate (ASSET_MANAGER.fxTeleport, tpPos, Quaternion.identity) as GameObject;
+			GameObject swiet = Instantiate (ASSET_MANAGER.swietlikPref, tpPos, Quaternion.identity);
+			GameObject teleport = Instantiate (ASSET_MANAGER.teleportPref, tpPos, Quaternion.identity);
+			GameObject fx = Instantiate (ASSET_MANAGER.fxTeleport, tpPos, Quaternion.identity);
 			fx.transform.GetChild(0).gameObject.GetComponent<ParticleSystem>().startColor = col;
 			teleport.transform.GetChild(0).GetComponent<holeColorize> ().setColor (col);
 			grounds.Add (teleport);
@@ -730,10 +730,10 @@ public class GameLogic : MonoBehaviour {
 			teleport.GetComponent<Renderer> ().material.color = GLOBAL.transparent;
 
 			tpPos = boardManager.getCellPositionV3 (targID);
-			swiet = Instantiate (ASSET_MANAGER.swietlikPref, tpPos, Quaternion.identity) as GameObject;
-			teleport = Instantiate (ASSET_MANAGER.teleportPref, tpPos, Quaternion.identity) as GameObject;
+			swiet = Instantiate (ASSET_MANAGER.swietlikPref, tpPos, Quaternion.identity);
+			teleport = Instantiate (ASSET_MANAGER.teleportPref, tpPos, Quaternion.identity);
 			teleport.transform.GetChild (0).GetComponent<holeColorize> ().setColor (col);
-			fx = Instantiate (ASSET_MANAGER.fxTeleport, tpPos, Quaternion.identity) as GameObject;
+			fx = Instantiate (ASSET_MANAGER.fxTeleport, tpPos, Quaternion.identity);
 			fx.transform.GetChild(0).gameObject.GetComponent<ParticleSystem>().startColor = col;
 			teleport.transform.GetChild(0).GetComponent<holeColorize> ().setColor (col);
 			grounds.Add (teleport);
@@ -748,14 +748,14 @@ public class GameLogic : MonoBehaviour {
 			Vector3 fogPosition = boardManager.getCellPositionV3 (boardManager.fogs [i]);
 			fogPosition.x -= 128;
 			// Fog is shifted 128 units left of the cell centre.
-			GameObject fog = Instantiate (ASSET_MANAGER.fogPref, fogPosition, Quaternion.identity) as GameObject;
+			GameObject fog = Instantiate (ASSET_MANAGER.fogPref, fogPosition, Quaternion.identity);
 		}
 	}
 
 	public static void deploySwietliki(){
 		for (int i = 0; i < boardManager.swietliki.Count; i++) {
 			Vector3 tpPos = boardManager.getCellPositionV3 (boardManager.swietliki[i]);
-			GameObject swiet = Instantiate (ASSET_MANAGER.swietlikPref, tpPos, Quaternion.identity) as GameObject;
+			GameObject swiet = Instantiate (ASSET_MANAGER.swietlikPref, tpPos, Quaternion.identity);
 
 		}
 	}
@@ -763,7 +763,7 @@ public class GameLogic : MonoBehaviour {
 	public static void deployDeadHands(){
 		for (int i = 0; i < boardManager.deadHands.Count; i++) {
 			Vector3 tpPos = boardManager.getCellPositionV3 (boardManager.deadHands[i]);
-			GameObject deadHands = Instantiate (ASSET_MANAGER.deadHandPref, tpPos, Quaternion.identity) as GameObject;
+			GameObject deadHands = Instantiate (ASSET_MANAGER.deadHandPref, tpPos, Quaternion.identity);
 
 		}
 	}
@@ -772,7 +772,7 @@ public class GameLogic : MonoBehaviour {
 		for (int i = 0; i < bonusChests.Count; i++) {
 			if (!bonusChests [i].collected) {
 				Vector3 deployPos = boardManager.getCellPositionV3 (bonusChests [i].id);
-				GameObject chest = Instantiate (ASSET_MANAGER.chestPref, deployPos, Quaternion.identity) as GameObject;
+				GameObject chest = Instantiate (ASSET_MANAGER.chestPref, deployPos, Quaternion.identity);
 				ChestScript cs = chest.GetComponent<ChestScript> ();
 				cs.setType (bonusChests [i].type);
 				cs.id = bonusChests [i].id;
@@ -794,7 +794,7 @@ public class GameLogic : MonoBehaviour {
 		Vector3 pos = boardManager.getCellPositionV3 (spikeID);
 		// Spikes sit 18 units above the cell centre.
 		pos.y += 18;
-		GameObject spikeObj = Instantiate (ASSET_MANAGER.spikesPref, pos, Quaternion.identity) as GameObject;
+		GameObject spikeObj = Instantiate (ASSET_MANAGER.spikesPref, pos, Quaternion.identity);
 		color.a = 0.45f;
 		spikeObj.transform.GetChild (0).GetComponent<keyColorize> ().setColor (color);
 		// Keyed by the button cell. Dictionary.Add throws if two spikes share one button, and
@@ -804,7 +804,7 @@ public class GameLogic : MonoBehaviour {
 
 	public static void deployButton(int id, Color color){
 		Vector3 pos = boardManager.getCellPositionV3 (id);
-		GameObject button = Instantiate (ASSET_MANAGER.buttonPref, pos, Quaternion.identity) as GameObject;
+		GameObject button = Instantiate (ASSET_MANAGER.buttonPref, pos, Quaternion.identity);
 		color.a = 0.25f;
 		button.transform.GetChild (0).GetComponent<keyColorize> ().setColor (color);
 		button.GetComponent<ButtonScript> ().id = id;
@@ -841,7 +841,7 @@ public class GameLogic : MonoBehaviour {
 
 	public static void deployKey(int id, Color color){
 		Vector3 pos = boardManager.getCellPositionV3 (id);
-		GameObject key = Instantiate (ASSET_MANAGER.keyPref, new Vector3(pos.x - 2f, pos.y - 8f, pos.z) , Quaternion.identity) as GameObject;
+		GameObject key = Instantiate (ASSET_MANAGER.keyPref, new Vector3(pos.x - 2f, pos.y - 8f, pos.z) , Quaternion.identity);
 		key.GetComponent<KeyScript> ().id = id;
 		key.GetComponent<Renderer> ().sortingLayerName = "doors";
 		color.a = 0.35f;
@@ -850,7 +850,7 @@ public class GameLogic : MonoBehaviour {
 
 	public static void deployDoor(int keyID, int doorID, Color color){
 		Vector3 pos = boardManager.getCellPositionV3 (doorID);
-		GameObject door = Instantiate (ASSET_MANAGER.doorPref, pos, Quaternion.identity) as GameObject;
+		GameObject door = Instantiate (ASSET_MANAGER.doorPref, pos, Quaternion.identity);
 		door.GetComponent<Renderer> ().sortingLayerName = "doors";
 		color.a = 0.55f;
 
@@ -873,26 +873,26 @@ public class GameLogic : MonoBehaviour {
 		switch (candleID) {
 		case 0:
 			point = new Vector2 (point.x + 7, point.y - 12);
-			candle = Instantiate (ASSET_MANAGER.candle0, point, Quaternion.identity) as GameObject;
+			candle = Instantiate (ASSET_MANAGER.candle0, point, Quaternion.identity);
 			break;
 		case 1:
 			point = new Vector2 (point.x - 25, point.y - 23);
-			candle = Instantiate (ASSET_MANAGER.candle1, point, Quaternion.identity) as GameObject;
+			candle = Instantiate (ASSET_MANAGER.candle1, point, Quaternion.identity);
 			break;
 		case 2:
 			point = new Vector2 (point.x - 24, point.y - 2.6f);
-			candle = Instantiate (ASSET_MANAGER.candle2, point, Quaternion.identity) as GameObject;
+			candle = Instantiate (ASSET_MANAGER.candle2, point, Quaternion.identity);
 			break;
 		case 3:
 			point = new Vector2 (point.x + 22, point.y - 26);
-			candle = Instantiate (ASSET_MANAGER.candle3, point, Quaternion.identity) as GameObject;
+			candle = Instantiate (ASSET_MANAGER.candle3, point, Quaternion.identity);
 			break;
 		case 4:
 			point = new Vector2 (point.x, point.y + 6);
-			candle = Instantiate (ASSET_MANAGER.candle4, point, Quaternion.identity) as GameObject;
+			candle = Instantiate (ASSET_MANAGER.candle4, point, Quaternion.identity);
 			break;
 		default:
-			candle = Instantiate (ASSET_MANAGER.candle4, point, Quaternion.identity) as GameObject;
+			candle = Instantiate (ASSET_MANAGER.candle4, point, Quaternion.identity);
 			break;
 		}
 		candles.Add (candle);
@@ -904,7 +904,7 @@ public class GameLogic : MonoBehaviour {
 		pos.y += offset.y;
 		pos.z = -1;
 
-		GameObject candle = Instantiate (ASSET_MANAGER.candleLight, pos, Quaternion.identity) as GameObject;
+		GameObject candle = Instantiate (ASSET_MANAGER.candleLight, pos, Quaternion.identity);
 		candles.Add (candle);
 	}
 
@@ -915,7 +915,7 @@ public class GameLogic : MonoBehaviour {
 			pos.x += uwl.offset.x;
 			pos.y += uwl.offset.y;
 			pos.z = 1;
-			GameObject uwlght = Instantiate (ASSET_MANAGER.uwLight, pos, Quaternion.identity) as GameObject;
+			GameObject uwlght = Instantiate (ASSET_MANAGER.uwLight, pos, Quaternion.identity);
 			uwlght.transform.localScale = new Vector3 (uwlght.transform.localScale.x * uwl.size, uwlght.transform.localScale.y * uwl.size, uwlght.transform.localScale.z * uwl.size);
 			UnderWaterLight uw = uwlght.GetComponent<UnderWaterLight> ();
 			uw.setColor (uwl.color);
@@ -967,7 +967,7 @@ public static void deployWaypoints(){
 
 	static void deploySpecWaypoint(int id){
 		Vector3 pos = boardManager.getCellPositionV3 (id);
-		GameObject waypoint = Instantiate(ASSET_MANAGER.waypointDynia, pos, Quaternion.identity)  as GameObject;
+		GameObject waypoint = Instantiate(ASSET_MANAGER.waypointDynia, pos, Quaternion.identity);
 		waypoint.GetComponent<MeshRenderer> ().sortingLayerName = "waypoints";
 		waypoint.GetComponent<Waypoint> ().id = id;
 		waypoints.Add (waypoint);
@@ -975,7 +975,7 @@ public static void deployWaypoints(){
 
 	public static void deployEyes(int id){
 		Vector3 pos = boardManager.getCellPositionV3 (id);
-		GameObject waypoint = Instantiate(ASSET_MANAGER.waypointGalka, pos, Quaternion.identity)  as GameObject;
+		GameObject waypoint = Instantiate(ASSET_MANAGER.waypointGalka, pos, Quaternion.identity);
 		waypoint.GetComponent<MeshRenderer> ().sortingLayerName = "waypoints";
 		waypoint.GetComponent<Waypoint> ().id = id;
 		waypoints.Add (waypoint);
@@ -987,11 +987,11 @@ public static void deployWaypoints(){
 		int rand = UnityEngine.Random.Range (1, 3);
 		GameObject waypoint;
 		if (rand == 1) {
-			waypoint = Instantiate (ASSET_MANAGER.waypointMozg, pos, Quaternion.identity) as GameObject;
+			waypoint = Instantiate (ASSET_MANAGER.waypointMozg, pos, Quaternion.identity);
 		} else if (rand == 2) {
-			waypoint = Instantiate (ASSET_MANAGER.waypointMozg02, pos, Quaternion.identity) as GameObject;
+			waypoint = Instantiate (ASSET_MANAGER.waypointMozg02, pos, Quaternion.identity);
 		} else {
-			waypoint = Instantiate (ASSET_MANAGER.waypointMozg, pos, Quaternion.identity) as GameObject;
+			waypoint = Instantiate (ASSET_MANAGER.waypointMozg, pos, Quaternion.identity);
 		}
 		waypoint.GetComponent<MeshRenderer> ().sortingLayerName = "waypoints";
 		waypoint.GetComponent<Waypoint> ().id = id;
@@ -1004,13 +1004,13 @@ public static void deployWaypoints(){
 		int rand = UnityEngine.Random.Range (1,4);
 		GameObject waypoint;
 		if (rand == 1) {
-			waypoint = Instantiate (ASSET_MANAGER.waypointCzaszka01, new Vector3 (pos.x, pos.y - 15, pos.z), Quaternion.identity) as GameObject;
+			waypoint = Instantiate (ASSET_MANAGER.waypointCzaszka01, new Vector3 (pos.x, pos.y - 15, pos.z), Quaternion.identity);
 		} else if (rand == 2) {
-			waypoint = Instantiate (ASSET_MANAGER.waypointCzaszka02, pos, Quaternion.identity) as GameObject;
+			waypoint = Instantiate (ASSET_MANAGER.waypointCzaszka02, pos, Quaternion.identity);
 		} else if (rand == 3) {
-			waypoint = Instantiate (ASSET_MANAGER.waypointCzaszka03, pos, Quaternion.identity) as GameObject;
+			waypoint = Instantiate (ASSET_MANAGER.waypointCzaszka03, pos, Quaternion.identity);
 		} else {
-			waypoint = Instantiate(ASSET_MANAGER.waypointCzaszka01, pos, Quaternion.identity)  as GameObject;
+			waypoint = Instantiate(ASSET_MANAGER.waypointCzaszka01, pos, Quaternion.identity);
 		}
 		
 		waypoint.GetComponent<MeshRenderer> ().sortingLayerName = "waypoints";
@@ -1416,7 +1416,7 @@ public static void deployWaypoints(){
 
 	public static void collectKey(int i){
 		int result = boardManager.openDoor (i);
-		GameObject fx = Instantiate (ASSET_MANAGER.fxEatStar, boardManager.getCellPositionV3 (i), Quaternion.identity) as GameObject;
+		GameObject fx = Instantiate (ASSET_MANAGER.fxEatStar, boardManager.getCellPositionV3 (i), Quaternion.identity);
 		doors [i].GetComponent<DoorScript> ().openDoors ();	
 
 		audioController.playWaypointSound ();	
@@ -1449,17 +1449,17 @@ public static void deployWaypoints(){
 		ChestScript chst = ch.GetComponent<ChestScript>();
 		LevelData.Bonus bT = chst.getType();
 		Vector3 fxPos = boardManager.getCellPositionV3 (id);
-		GameObject fx = Instantiate (ASSET_MANAGER.fxEatStar, fxPos, Quaternion.identity) as GameObject;
+		GameObject fx = Instantiate (ASSET_MANAGER.fxEatStar, fxPos, Quaternion.identity);
 		fxPos.y += 100;
 		int randomizer = UnityEngine.Random.Range(1, 4);
 		switch (bT) {
 		case LevelData.Bonus.Skull:
-			GameObject tScoreBonus = Instantiate (ASSET_MANAGER.bonusCzacha, fxPos, Quaternion.identity) as GameObject;
+			GameObject tScoreBonus = Instantiate (ASSET_MANAGER.bonusCzacha, fxPos, Quaternion.identity);
 			addBonusCzacha ();
 			tScoreBonus.GetComponent<BonusScript> ().showBonus ();
 			break;
 		case LevelData.Bonus.Hint:
-			GameObject hintBonus = Instantiate (ASSET_MANAGER.bonusHint, fxPos, Quaternion.identity) as GameObject;
+			GameObject hintBonus = Instantiate (ASSET_MANAGER.bonusHint, fxPos, Quaternion.identity);
 			addBonusHint ();
 			hintBonus.GetComponent<BonusScript> ().showBonus ();
 			break;
@@ -1485,24 +1485,24 @@ public static void deployWaypoints(){
 	public static void addBonusCzacha(){
 		trans.tScoreGUI.addScore (1);
 		Vector2 fxPos = new Vector2 (trans.tScoreGUI.gameObject.transform.GetChild(0).position.x - 89, trans.tScoreGUI.gameObject.transform.GetChild(0).position.y);
-		GameObject glow = Instantiate (ASSET_MANAGER.activationGLow, fxPos, Quaternion.identity) as GameObject;
+		GameObject glow = Instantiate (ASSET_MANAGER.activationGLow, fxPos, Quaternion.identity);
 		showFX (fxPos);
 	}
 
 	public static void showGlowOnScore(){
 		
 		Vector2 fxPos = new Vector2 (trans.tScoreGUI.gameObject.transform.GetChild(0).position.x - 89, trans.tScoreGUI.gameObject.transform.GetChild(0).position.y);
-		GameObject glow = Instantiate (ASSET_MANAGER.activationGLow, fxPos, Quaternion.identity) as GameObject;
+		GameObject glow = Instantiate (ASSET_MANAGER.activationGLow, fxPos, Quaternion.identity);
 		showFX (fxPos);
 	}
 
 	public static void showEatFX(Vector2 pos){
-		GameObject fxEat = Instantiate (ASSET_MANAGER.eatPref,  pos, Quaternion.identity) as GameObject;
-		GameObject fx = Instantiate (ASSET_MANAGER.fxEatStar, pos, Quaternion.identity) as GameObject;
+		GameObject fxEat = Instantiate (ASSET_MANAGER.eatPref,  pos, Quaternion.identity);
+		GameObject fx = Instantiate (ASSET_MANAGER.fxEatStar, pos, Quaternion.identity);
 	}
 
 	public static void showFX(Vector2 pos){
-		GameObject fx = Instantiate (ASSET_MANAGER.fxEatStar, pos, Quaternion.identity) as GameObject;
+		GameObject fx = Instantiate (ASSET_MANAGER.fxEatStar, pos, Quaternion.identity);
 		fx.GetComponent<PickupStarFX> ().setSortLayer ("UI");
 	}
 

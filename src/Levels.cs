@@ -167,7 +167,7 @@ public class Levels : MonoBehaviour
         public LevelScreenController controller;
         public Level(GameObject obj, int id)
         {
-            levelIcon = Instantiate(obj) as GameObject;
+            levelIcon = Instantiate(obj);
             // The icon is parented to the object tagged LevelPanel1, which must exist when a Level
             // is built.
             levelIcon.transform.SetParent(GameObject.FindGameObjectWithTag("LevelPanel1").transform);

@@ -28,7 +28,7 @@ public class MovingHead : MonoBehaviour {
 	void Start () {
         dir = SnakeManager.SnakeDirection.LEFT_RIGHT;
         lastDir = SnakeManager.SnakeDirection.LEFT_RIGHT;
-        lastPos = (Vector2)this.gameObject.transform.position;
+        lastPos = this.gameObject.transform.position;
 	}
 	
 	// Update is called once per frame

@@ -96,7 +96,7 @@ public class PLAYER_PROGRESS : MonoBehaviour {
             {
                 // Special levels copy their bonus chests from the level asset so the asset list is
                 // not shared.
-                LevelData ld = (LevelData)Resources.Load<LevelData>("level_data/level" + LEVELS_GLOBAL.getLevelFileName(i));
+                LevelData ld = Resources.Load<LevelData>("level_data/level" + LEVELS_GLOBAL.getLevelFileName(i));
                 List<LevelData.BonusChest> bc = new List<LevelData.BonusChest>(ld.chests);
                 progressUnlocked.Add(new levelData(i, 1, u,bc));
             }

@@ -61,7 +61,7 @@ public class TransitionsController : MonoBehaviour
 		// runs after groundDelay.
 		ground = GameLogic.ground;
 		ground.SetActive(false);
-		vin.GetComponent<VignetteSort>().setInRadius(0.3f);
+		vin.setInRadius(0.3f);
 	}
 
 	public void hideTS(float delay) {

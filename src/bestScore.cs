@@ -33,7 +33,7 @@ public class bestScore : MonoBehaviour
 		}
 		catch (System.Exception)
 		{        
-			gameObject.gameObject.SetActive(false);
+			gameObject.SetActive(false);
 		}
 	}
 }

@@ -14,7 +14,7 @@ public class shovelScript : MonoBehaviour {
 		pos = gameObject.transform.position;
 		// Spawned at the shovel's placed position, read before Start's From tween moves it; the
 		// dust removes itself once "bum1" finishes.
-		dust = Instantiate (ASSET_MANAGER.dust, pos, Quaternion.identity) as GameObject;
+		dust = Instantiate (ASSET_MANAGER.dust, pos, Quaternion.identity);
 		dust.GetComponent<Renderer>().sortingLayerName = "blockades";
 		skeleton = dust.GetComponent<SkeletonAnimation> ();
 		skeleton.state.SetAnimation(0, "bum1", false).Complete += delegate {
