@@ -291,8 +291,6 @@ public class GameLogic : MonoBehaviour {
 		lastAxis = SnakeManager.MoveAxis.HORIZONTAL;
 		TimerScript.resetTime ();
 		TimerScript.timePlay ();
-		int lvl = LEVELS_GLOBAL.getCurrentLevel () + 1;
-
 		trans.music.playMusic ();
 
 		hintInUse = false;
@@ -581,7 +579,7 @@ public class GameLogic : MonoBehaviour {
 		Vector3 fxPos = trans.guiHint.gameObject.transform.position;
 		fxPos.x -= 200;
 		showFX (fxPos);
-		GameObject glow = Instantiate (ASSET_MANAGER.activationGLow, fxPos, Quaternion.identity);
+		Instantiate (ASSET_MANAGER.activationGLow, fxPos, Quaternion.identity);
 
 		disableEsc ();
 		disableSnake ();
@@ -607,7 +605,7 @@ public class GameLogic : MonoBehaviour {
 				fxPos = new Vector2 (trans.guiHint.gameObject.transform.GetChild(3).GetChild (1).position.x - 124f, trans.guiHint.gameObject.transform.GetChild(3).GetChild (1).position.y);
 				showFX (fxPos);
 				fxPos = new Vector2 (trans.guiHint.gameObject.transform.position.x - 60, trans.guiHint.gameObject.transform.position.y);
-				GameObject glow = Instantiate (ASSET_MANAGER.activationGLow, fxPos, Quaternion.identity);
+				Instantiate (ASSET_MANAGER.activationGLow, fxPos, Quaternion.identity);
 			
 			} else if(PLAYER_PROGRESS.getHintNumber() > 0) {
 				
@@ -619,7 +617,7 @@ public class GameLogic : MonoBehaviour {
 				fxPos = new Vector2 (trans.guiHint.gameObject.transform.GetChild (3).GetChild (1).position.x - 124f, trans.guiHint.gameObject.transform.GetChild (3).GetChild (1).position.y);
 				showFX (fxPos);
 				fxPos = new Vector2 (trans.guiHint.gameObject.transform.position.x - 60, trans.guiHint.gameObject.transform.position.y);
-				GameObject glow = Instantiate (ASSET_MANAGER.activationGLow, fxPos, Quaternion.identity);
+				Instantiate (ASSET_MANAGER.activationGLow, fxPos, Quaternion.identity);
 			
 			}
 		}
@@ -720,7 +718,7 @@ public class GameLogic : MonoBehaviour {
 			Color col = getCustomColor (i);
 			col.a = 0.35f;
 			Vector3 tpPos = boardManager.getCellPositionV3 (posID);
-			GameObject swiet = Instantiate (ASSET_MANAGER.swietlikPref, tpPos, Quaternion.identity);
+			Instantiate (ASSET_MANAGER.swietlikPref, tpPos, Quaternion.identity);
 			GameObject teleport = Instantiate (ASSET_MANAGER.teleportPref, tpPos, Quaternion.identity);
 			GameObject fx = Instantiate (ASSET_MANAGER.fxTeleport, tpPos, Quaternion.identity);
 			fx.transform.GetChild(0).gameObject.GetComponent<ParticleSystem>().startColor = col;
@@ -730,7 +728,7 @@ public class GameLogic : MonoBehaviour {
 			teleport.GetComponent<Renderer> ().material.color = GLOBAL.transparent;
 
 			tpPos = boardManager.getCellPositionV3 (targID);
-			swiet = Instantiate (ASSET_MANAGER.swietlikPref, tpPos, Quaternion.identity);
+			Instantiate (ASSET_MANAGER.swietlikPref, tpPos, Quaternion.identity);
 			teleport = Instantiate (ASSET_MANAGER.teleportPref, tpPos, Quaternion.identity);
 			teleport.transform.GetChild (0).GetComponent<holeColorize> ().setColor (col);
 			fx = Instantiate (ASSET_MANAGER.fxTeleport, tpPos, Quaternion.identity);
@@ -748,14 +746,14 @@ public class GameLogic : MonoBehaviour {
 			Vector3 fogPosition = boardManager.getCellPositionV3 (boardManager.fogs [i]);
 			fogPosition.x -= 128;
 			// Fog is shifted 128 units left of the cell centre.
-			GameObject fog = Instantiate (ASSET_MANAGER.fogPref, fogPosition, Quaternion.identity);
+			Instantiate (ASSET_MANAGER.fogPref, fogPosition, Quaternion.identity);
 		}
 	}
 
 	public static void deploySwietliki(){
 		for (int i = 0; i < boardManager.swietliki.Count; i++) {
 			Vector3 tpPos = boardManager.getCellPositionV3 (boardManager.swietliki[i]);
-			GameObject swiet = Instantiate (ASSET_MANAGER.swietlikPref, tpPos, Quaternion.identity);
+			Instantiate (ASSET_MANAGER.swietlikPref, tpPos, Quaternion.identity);
 
 		}
 	}
@@ -763,7 +761,7 @@ public class GameLogic : MonoBehaviour {
 	public static void deployDeadHands(){
 		for (int i = 0; i < boardManager.deadHands.Count; i++) {
 			Vector3 tpPos = boardManager.getCellPositionV3 (boardManager.deadHands[i]);
-			GameObject deadHands = Instantiate (ASSET_MANAGER.deadHandPref, tpPos, Quaternion.identity);
+			Instantiate (ASSET_MANAGER.deadHandPref, tpPos, Quaternion.identity);
 
 		}
 	}
@@ -1089,8 +1087,7 @@ public static void deployWaypoints(){
 						// Teleport cells are skipped because teleportSnake runs its own tween on
 						// the head. Two DOMove tweens on one transform would fight.
 						if (!boardManager.isCellTeleport (headPosition)) {
-							float speed1 = 0.06f;
-							head.transform.DOMove (headCurrentPos, speed1).SetEase(Ease.Linear);
+							head.transform.DOMove (headCurrentPos, 0.06f).SetEase(Ease.Linear);
 						}
 						lastAxis = currentAxis;
 						if (snakeManager.snakeBody.Count > 1) {
@@ -1415,15 +1412,15 @@ public static void deployWaypoints(){
 	}
 
 	public static void collectKey(int i){
-		int result = boardManager.openDoor (i);
-		GameObject fx = Instantiate (ASSET_MANAGER.fxEatStar, boardManager.getCellPositionV3 (i), Quaternion.identity);
+		boardManager.openDoor (i);
+		Instantiate (ASSET_MANAGER.fxEatStar, boardManager.getCellPositionV3 (i), Quaternion.identity);
 		doors [i].GetComponent<DoorScript> ().openDoors ();	
 
 		audioController.playWaypointSound ();	
 	}
 
 	public static void openSpikes(int i){
-		int result = boardManager.openSpikes (i);
+		boardManager.openSpikes (i);
 		spikes[i].GetComponent<spikesScript>().hideSpikes();
 	}
 
@@ -1449,9 +1446,8 @@ public static void deployWaypoints(){
 		ChestScript chst = ch.GetComponent<ChestScript>();
 		LevelData.Bonus bT = chst.getType();
 		Vector3 fxPos = boardManager.getCellPositionV3 (id);
-		GameObject fx = Instantiate (ASSET_MANAGER.fxEatStar, fxPos, Quaternion.identity);
+		Instantiate (ASSET_MANAGER.fxEatStar, fxPos, Quaternion.identity);
 		fxPos.y += 100;
-		int randomizer = UnityEngine.Random.Range(1, 4);
 		switch (bT) {
 		case LevelData.Bonus.Skull:
 			GameObject tScoreBonus = Instantiate (ASSET_MANAGER.bonusCzacha, fxPos, Quaternion.identity);
@@ -1485,20 +1481,20 @@ public static void deployWaypoints(){
 	public static void addBonusCzacha(){
 		trans.tScoreGUI.addScore (1);
 		Vector2 fxPos = new Vector2 (trans.tScoreGUI.gameObject.transform.GetChild(0).position.x - 89, trans.tScoreGUI.gameObject.transform.GetChild(0).position.y);
-		GameObject glow = Instantiate (ASSET_MANAGER.activationGLow, fxPos, Quaternion.identity);
+		Instantiate (ASSET_MANAGER.activationGLow, fxPos, Quaternion.identity);
 		showFX (fxPos);
 	}
 
 	public static void showGlowOnScore(){
 		
 		Vector2 fxPos = new Vector2 (trans.tScoreGUI.gameObject.transform.GetChild(0).position.x - 89, trans.tScoreGUI.gameObject.transform.GetChild(0).position.y);
-		GameObject glow = Instantiate (ASSET_MANAGER.activationGLow, fxPos, Quaternion.identity);
+		Instantiate (ASSET_MANAGER.activationGLow, fxPos, Quaternion.identity);
 		showFX (fxPos);
 	}
 
 	public static void showEatFX(Vector2 pos){
-		GameObject fxEat = Instantiate (ASSET_MANAGER.eatPref,  pos, Quaternion.identity);
-		GameObject fx = Instantiate (ASSET_MANAGER.fxEatStar, pos, Quaternion.identity);
+		Instantiate (ASSET_MANAGER.eatPref,  pos, Quaternion.identity);
+		Instantiate (ASSET_MANAGER.fxEatStar, pos, Quaternion.identity);
 	}
 
 	public static void showFX(Vector2 pos){

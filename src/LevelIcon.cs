@@ -3,7 +3,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;
 using DG.Tweening;
-using Spine.Unity;
 
 /// <summary>
 /// Level button in the select grid. Starts locked, with only slot, padlock and dimmed number
@@ -120,7 +119,6 @@ public class LevelIcon : MonoBehaviour {
             // Assumes the pumpkin prefab keeps its glow two levels down at child 0 of child 0.
             pumpGlow = pump.transform.GetChild(0).GetChild(0).gameObject;
             pumpGlow.transform.localScale = Vector3.zero;
-            SkeletonAnimation pumpSkel = pump.GetComponent<SkeletonAnimation>();
         }
     }
 
@@ -161,7 +159,6 @@ public class LevelIcon : MonoBehaviour {
             pump.transform.localScale = Vector3.zero;
             pumpGlow = pump.transform.GetChild(0).GetChild(0).gameObject;
             pumpGlow.transform.localScale = Vector3.zero;
-            SkeletonAnimation pumpSkel = pump.GetComponent<SkeletonAnimation>();
             // Special levels show the pumpkin in place of the number, and the icon is raised to
             // the UI sorting layer so it draws above the other sprites.
             txt.SetActive(false);

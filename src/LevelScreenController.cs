@@ -172,8 +172,6 @@ public class LevelScreenController : MonoBehaviour {
         //hide old grid from UI
         levelsData.destroyEverything();
 
-        int first = currentLevelSet * levelsData.lvlsInSet;
-
         levelsData.setSet(currentLevelSet);
         levelsData.deployLevels();
 
@@ -183,11 +181,6 @@ public class LevelScreenController : MonoBehaviour {
 
     private void showLevelGrid (float delay, float duration, int set) {
         setSelection();
-        int startID = 0;
-
-        if (set != 0) {
-            startID = totalLvls / set;
-        }
         // Each icon starts 5 ms after the previous one, giving a quick ripple across the grid.
         for (int i = 0; i < levels.Length; i++) {
             levels[i].show(delay, duration);

@@ -168,10 +168,6 @@ public class TransitionsController : MonoBehaviour
 
 		if (items.Length > 0)
 		{
-			float totalTime = (items.Length - 2) * itemsDeployOffset - 1;
-			if (totalTime < 0)
-				totalTime = 0.0f;
-
 			// Spreads all items over itemDeploymentDuration, e.g. 1.0 s / 4 items = 0.25 s apart.
 			// This overwrites the inspector value.
 			itemsDeployOffset = itemDeploymentDuration / items.Length;
@@ -212,8 +208,7 @@ public class TransitionsController : MonoBehaviour
 			deployComplete();
 		}
 		
-		GameObject item2 = items[itemID];
-		item2.GetComponent<ItemScript>().show();
+		items[itemID].GetComponent<ItemScript>().show();
 
 		itemID++;
 	}

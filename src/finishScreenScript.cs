@@ -285,7 +285,7 @@ public class finishScreenScript : MonoBehaviour {
         if (!clicked)
         {
              clicked = true;
-           float delay = popDown();
+           popDown();
             GameLogic.quit();
             audioCtrl.playMenuClickSound();
             Invoke("backToMenu", 1);
@@ -298,7 +298,7 @@ public class finishScreenScript : MonoBehaviour {
         {
             clicked = true;
             audioCtrl.playMenuClickSound();
-            float delay = popDown();
+            popDown();
             GameLogic.quit();
             Invoke("retry", 1);
         }
@@ -310,7 +310,7 @@ public class finishScreenScript : MonoBehaviour {
         {
             clicked = true;
             audioCtrl.playMenuClickSound();
-            float delay = popDown();
+            popDown();
             GameLogic.quit();
             Invoke("next", 1);
         }

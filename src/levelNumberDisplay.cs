@@ -12,8 +12,7 @@ public class levelNumberDisplay : MonoBehaviour {
     {
         // The level index is zero-based. It is shown as 1-based, padded to three digits, e.g.
         // level 4 shows "005".
-        int tmp = LEVELS_GLOBAL.getCurrentLevel() + 1;
-        string number = tmp.ToString();
+        string number = (LEVELS_GLOBAL.getCurrentLevel() + 1).ToString();
 
         number = number.PadLeft(3, '0');
         text.text = number;
