@@ -5,8 +5,6 @@ public class FPSCounter : MonoBehaviour
 {
     private float deltaTime = 0.0f;
 
-    public FPSCounter() { }
-
     // Use this for initialization
     void Start()
     {

@@ -7,8 +7,6 @@ public class resetGameButton : MonoBehaviour
     public GameObject hover;
     public SettingsScreenController controller;
 
-    public resetGameButton() { }
-
     public void select()
     {
         hover.SetActive(true);

@@ -21,7 +21,6 @@ public class settingsToggleButton : MonoBehaviour
 
     float onPosition;
     float offPosition;
-    public settingsToggleButton() { }
 
     public void Update()
     {

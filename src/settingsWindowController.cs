@@ -5,7 +5,6 @@ using UnityEngine;
 /// </summary>
 public class settingsWindowController : MonoBehaviour
 {
-    public settingsWindowController() { }
     // Use this for initialization
     void Start()
     {
