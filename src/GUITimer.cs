@@ -56,7 +56,7 @@ public class GUITimer : MonoBehaviour {
       }
   }
   void reset() {
-    timerGO.transform.DOScale(new Vector3(1,1,1), 0.15f).SetEase(Ease.InOutSine);
+    timerGO.transform.DOScale(Vector3.one, 0.15f).SetEase(Ease.InOutSine);
   }
 
   void updateProgress() {

@@ -61,8 +61,8 @@ public class TutorialScript : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Texts fade to a fixed grey, not to their authored colour. Skeletons are only re-enabled
-	/// here, never hidden again by hide.
+	/// Texts fade to the inactive text colour, not to their authored colour. Skeletons are only
+	/// re-enabled here, never hidden again by hide.
 	/// </summary>
 	public void show() {
 		foreach (SpriteRenderer sp in images)
@@ -71,7 +71,7 @@ public class TutorialScript : MonoBehaviour
 		}
 		foreach (Text sp in texts)
 		{	
-			sp.DOColor(new Color(0.63f, 0.63f, 0.6f),0.25f);
+			sp.DOColor(GLOBAL.inactiveTxt,0.25f);
 		}
 		foreach (SkeletonAnimation sa in skeletons)
 			sa.gameObject.GetComponent<MeshRenderer>().enabled = true;

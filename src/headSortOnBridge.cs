@@ -87,10 +87,9 @@ public class headSortOnBridge : MonoBehaviour {
                     {
                         if (distX > -offset)
                         {
-                            // The literal 80 equals offset. At distX 80, cos(1.57) is about 0, so
-                            // y returns to about 0. At -80, cos(-1.3) is about 0.27, so y is about
-                            // 13.
-                            float convertedX = GLOBAL.ConvertRange(-offset, 80, -1.3f, 1.57f, distX); //zamiana zakresu dist
+                            // At distX 80, cos(1.57) is about 0, so y returns to about 0. At -80,
+                            // cos(-1.3) is about 0.27, so y is about 13.
+                            float convertedX = GLOBAL.ConvertRange(-offset, offset, -1.3f, 1.57f, distX); //zamiana zakresu dist
                             convertedX = Mathf.Cos(convertedX);
                             gameObject.transform.localPosition = new Vector2(0, convertedX * 50);
                             gameObject.transform.localEulerAngles = new Vector3(0, 0, gameObject.transform.rotation.z - distX * 0.6f);

@@ -19,7 +19,7 @@ public class particleControl : MonoBehaviour {
 	    if(Input.GetKeyDown(KeyCode.Space))
         {
             print("key");
-            Instantiate(pfxPrefab, new Vector3(0f, 0f, 0f), Quaternion.identity);
+            Instantiate(pfxPrefab, Vector3.zero, Quaternion.identity);
         }
            
 	}

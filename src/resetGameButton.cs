@@ -16,7 +16,7 @@ public class resetGameButton : MonoBehaviour
     public void deselect()
     {
         hover.SetActive(false);
-        transform.DOScale(new Vector3(1f, 1f, 1f), 0.15f);
+        transform.DOScale(Vector3.one, 0.15f);
     }
 
     /// <summary>

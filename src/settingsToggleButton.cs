@@ -67,7 +67,7 @@ public class settingsToggleButton : MonoBehaviour
         hover.SetActive(false);
         toggleGreen.SetActive(false);
         toggleBlack.SetActive(true);
-        transform.DOScale(new Vector3(1f, 1f, 1f), 0.15f);
+        transform.DOScale(Vector3.one, 0.15f);
     }
 
     void setActive()

@@ -34,7 +34,7 @@ public class totalScore : MonoBehaviour {
 	}
 
 	void reset(){
-		text.transform.DOScale (new Vector3 (1f, 1f, 1f), 0.15f).SetEase(Ease.InOutSine);
+		text.transform.DOScale (Vector3.one, 0.15f).SetEase(Ease.InOutSine);
 	}
 
 	public int getScore(){
