@@ -151,8 +151,8 @@ public class GameLogic : MonoBehaviour {
 			grounds.Add (o);
 		}
 		desepByTag (ground, "door");
-		GameObject[] bigones = GameObject.FindGameObjectsWithTag ("bigstones");
-		foreach (GameObject b in bigones) {
+		GameObject[] bigStones = GameObject.FindGameObjectsWithTag ("bigstones");
+		foreach (GameObject b in bigStones) {
 			try {
 				b.transform.GetChild (0).gameObject.GetComponent<Renderer> ().sortingLayerName = "bigstones";
 			} catch(Exception E){}
@@ -162,8 +162,8 @@ public class GameLogic : MonoBehaviour {
 	}
 
 	void fixBridgesSortingOrder(){
-		GameObject[] bridgev2 = GameObject.FindGameObjectsWithTag ("bridges");
-		foreach (GameObject o in bridgev2) {
+		GameObject[] bridgeLayers = GameObject.FindGameObjectsWithTag ("bridges");
+		foreach (GameObject o in bridgeLayers) {
 			// "bridges0" pieces draw on the snake layer at order 1000. Every other bridge layer
 			// goes to "snakes on bridges" at 1001.
 			if (o.name == "bridges0") {
@@ -278,8 +278,8 @@ public class GameLogic : MonoBehaviour {
 	/// </summary>
 	private static void hideTiledLayer(string name){
 		GameObject[] gameOs = GameObject.FindGameObjectsWithTag (name);
-		foreach(GameObject pom in gameOs){
-			Destroy(pom);
+		foreach(GameObject gO in gameOs){
+			Destroy(gO);
 		}
 	}
 
@@ -399,11 +399,11 @@ public class GameLogic : MonoBehaviour {
 			if (hintPath.transform.childCount == 0) {
 				break;
 			}
-			var edgeCollier = hintPath.transform.GetChild(0).GetComponent<EdgeCollider2D>();
-			for(int j = 0; j < edgeCollier.points.Length; j++){
+			var edgeCollider = hintPath.transform.GetChild(0).GetComponent<EdgeCollider2D>();
+			for(int j = 0; j < edgeCollider.points.Length; j++){
 				// Edge collider points are local, so only the child's world position is added.
 				// Rotation and scale of the child are not applied.
-				Vector2 point = new Vector2(edgeCollier.points[j].x , edgeCollier.points[j].y);
+				Vector2 point = new Vector2(edgeCollider.points[j].x , edgeCollider.points[j].y);
 				point.x += hintPath.transform.GetChild(0).transform.position.x;
 				point.y += hintPath.transform.GetChild(0).transform.position.y;
 				// Each point gets one entry, starting at cell 0. It takes the index of a cell
@@ -422,25 +422,25 @@ public class GameLogic : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Needs prepareHintPaths to have run. The delay m1 keeps growing across all paths, so the
+	/// Needs prepareHintPaths to have run. hintDelay keeps growing across all paths, so the
 	/// markers light up in one sequence. For example, if path 0 has 3 cells, it gets 0.1, 0.2 and
 	/// 0.3, and path 1 starts at 0.4.
 	/// </summary>
 	public static void deployHints(){
-		float multiplayer01 = 0.1f;
-		float m1 = multiplayer01;
+		float delayStep = 0.1f;
+		float hintDelay = delayStep;
 		for (int i = 0; i < hintPaths.Length; i++) {
 			for (int j = 0; j < hintPaths [i].Count; j++) {
 				int positionId = hintPaths [i] [j];
 				int nextPositionId = 0;
 				GameObject hint = Instantiate(ASSET_MANAGER.hintPref, boardManager.getCellPositionV3 (positionId), Quaternion.identity);
 				if (j == hintPaths [i].Count - 1) {
-					hint.GetComponent<HintScript> ().playLast(m1);
+					hint.GetComponent<HintScript> ().playLast(hintDelay);
 				} else {
-					hint.GetComponent<HintScript> ().play (m1);
+					hint.GetComponent<HintScript> ().play (hintDelay);
 					nextPositionId = hintPaths [i] [j + 1];
 				}
-				m1 += multiplayer01;
+				hintDelay += delayStep;
 				// A marker on a bridge that leads to a horizontally adjacent cell is drawn on the
 				// bridge layer and raised 30 units. The last marker of a path compares against
 				// cell 0.
@@ -1169,8 +1169,8 @@ public static void deployWaypoints(){
 	/// matches, dir comes back unchanged. The method needs at least two body pieces.
 	/// </summary>
 	public static SnakeManager.SnakeDirection getPreviousDir(SnakeManager.SnakeDirection dir){
-		PieceOfSnake piece2 = snakeManager.snakeBody [snakeManager.snakeBody.Count - 2];
-		SnakeManager.SnakeDirection pieceDir = piece2.data.direction;
+		PieceOfSnake pieceBehind = snakeManager.snakeBody [snakeManager.snakeBody.Count - 2];
+		SnakeManager.SnakeDirection pieceDir = pieceBehind.data.direction;
 		if(dir == SnakeManager.SnakeDirection.TOP_DOWN){
 			if(pieceDir == SnakeManager.SnakeDirection.DOWN_RIGHT || pieceDir == SnakeManager.SnakeDirection.LEFT_RIGHT || pieceDir == SnakeManager.SnakeDirection.TOP_RIGHT){
 				dir = SnakeManager.SnakeDirection.LEFT_DOWN; 

@@ -32,11 +32,11 @@ public class MenuController : MonoBehaviour {
     private bool clicked;
     
     public totalScore GUITotalScore;
-    Vector3 spajnScale;
-    Vector3 spajnPosition;
+    Vector3 spineScale;
+    Vector3 spinePosition;
 
     private bool showSpine;
-    private bool hideSpajn;
+    private bool hideSpine;
     public bool escPressed;
     private menuItem pressed;
 
@@ -164,7 +164,7 @@ public class MenuController : MonoBehaviour {
 
     void hideSpajnAnim()
     {
-        hideSpajn = true;
+        hideSpine = true;
     }
 
     public void disableLightning()

@@ -7,8 +7,8 @@ public class UnderWaterLight : MonoBehaviour {
 	/// tinted.
 	/// </summary>
 	public void setColor (Color32 c) { 
-		Renderer d = GetComponent<Renderer>(); 
-		d.material.SetColor("_Color", c);
+		Renderer rend = GetComponent<Renderer>(); 
+		rend.material.SetColor("_Color", c);
 	}
 	
 	// Update is called once per frame

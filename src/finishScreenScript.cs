@@ -338,19 +338,19 @@ public class finishScreenScript : MonoBehaviour {
 
     public void updateTime(float currentTime, float bestTime)
     {
-        float currentTimme;
+        float shownTime;
         // Times over 99.9 are clamped and set overTime, which makes setDescription drop the time
         // line. Example: 12.34 becomes "12.3".
         if (currentTime > 99.9f)
         {
-            currentTimme = 99.9f;
+            shownTime = 99.9f;
             overTime = true;
         }
         else
         {
-            currentTimme = currentTime;
+            shownTime = currentTime;
         }
-        time = (currentTimme).ToString("F1");
+        time = shownTime.ToString("F1");
     }
 
     public void setDescription(string txt)

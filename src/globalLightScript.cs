@@ -3,21 +3,21 @@ using DG.Tweening;
 
 public class globalLightScript : MonoBehaviour {
 
-    Light lightt;
+    Light globalLight;
 
     void Awake()
     {
-        lightt = GetComponent<Light>();
+        globalLight = GetComponent<Light>();
     }
     /// <summary>
     /// lightUp always ends at intensity 1. lightDown takes any end value.
     /// </summary>
     public void lightUp(float duration)
     {
-        lightt.DOIntensity(1, duration).SetEase(Ease.InSine);
+        globalLight.DOIntensity(1, duration).SetEase(Ease.InSine);
     }
     public void lightDown(float endValue, float duration)
     {
-        lightt.DOIntensity(endValue, duration);
+        globalLight.DOIntensity(endValue, duration);
     }
 }
