@@ -1,4 +1,4 @@
-// One short test a job (shared/design.md section 6), each through the game as the host starts it.
+// One short test for each thing a player does, each through the game as the host starts it.
 using System.Linq;
 using UnityEngine;
 using UnityEngine.EventSystems;

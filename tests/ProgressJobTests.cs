@@ -1,4 +1,5 @@
-// One short test each for jobs 9-15 (shared/design.md section 6), through the game as the host starts it.
+// One short test each for hints, getting stuck, completion, the last level, saved progress,
+// achievements and screenshots, through the game as the host starts it.
 using System;
 using System.IO;
 using System.Linq;

@@ -46,7 +46,8 @@ namespace UnityEngine
         }
         /// <summary>Raised by Reset so that stand-ins drop their own state (tweens, Steam stats, caches).</summary>
         public static event Action resetting;
-        /// <summary>Runs one frame (see design.md section 2).</summary>
+        /// <summary>Runs one frame: input, Start, FixedUpdate, triggers, Update, Invokes and coroutines,
+        /// tweens and Spine tracks, OnGUI, then the end of the frame.</summary>
         public static void Frame()
         {
             inFrame = true;

@@ -6,7 +6,7 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    /// <summary>2D physics: triggers only (see design.md).</summary>
+    /// <summary>2D physics: triggers only.</summary>
     public class Rigidbody2D : Component
     {
         public bool isKinematic { get; set; }

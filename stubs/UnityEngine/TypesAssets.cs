@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine (UnityEngine): assets. Resources gives what the host registered
-// or reads Resources/<path>.json; an AssetBundle is a folder of JSON files (design.md section 4).
+// or reads Resources/<path>.json; an AssetBundle is a folder of JSON files.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -47,7 +47,7 @@ namespace UnityEngine
         public static T CreateInstance<T>() where T : ScriptableObject, new() => new T();
     }
 
-    /// <summary>An asset bundle is a folder of JSON map descriptions (design.md section 4).</summary>
+    /// <summary>An asset bundle is a folder of JSON map descriptions.</summary>
     public class AssetBundle : Object
     {
         string folder;
