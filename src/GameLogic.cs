@@ -155,7 +155,7 @@ public class GameLogic : MonoBehaviour {
 		foreach (GameObject b in bigStones) {
 			try {
 				b.transform.GetChild (0).gameObject.GetComponent<Renderer> ().sortingLayerName = "bigstones";
-			} catch(Exception E){}
+			} catch(Exception){}
 		}
 		fixBridgesSortingOrder ();
 
@@ -191,7 +191,7 @@ public class GameLogic : MonoBehaviour {
 			piece.GetComponent<Renderer> ().sortingLayerName = "ground";
 			piece.transform.SetParent (target.transform);
 			grounds.Add (piece);
-		} catch (Exception E) {
+		} catch (Exception) {
 		}
 	}
 
@@ -210,7 +210,7 @@ public class GameLogic : MonoBehaviour {
 						gO.transform.GetChild (i).gameObject.GetComponent<Renderer> ().sortingLayerName = "ground";
 						grounds.Add (gO.transform.GetChild (i).gameObject);
 					}
-				} catch(Exception E){}
+				} catch(Exception){}
 				gO.transform.SetParent (target.transform);
 
 			}
@@ -242,7 +242,7 @@ public class GameLogic : MonoBehaviour {
 
 		try{
 			tMap.transform.FindChild ("fog").gameObject.SetActive (false);
-		}catch(Exception E){}
+		}catch(Exception){}
 		tMap.layer = LayerMask.NameToLayer ("TiledMap");
 		foreach (Transform child in tMap.transform) {
 			child.gameObject.layer = LayerMask.NameToLayer ("TiledMap");
@@ -255,7 +255,7 @@ public class GameLogic : MonoBehaviour {
 	private void fixSortingLayer(string layer, string sortingLayer, GameObject gameObj){
 		try {
 			gameObj.transform.FindChild (layer).GetChild (0).gameObject.GetComponent<Renderer> ().sortingLayerName = sortingLayer;
-		} catch (Exception E) {
+		} catch (Exception) {
 		}
 	}
 
@@ -267,7 +267,7 @@ public class GameLogic : MonoBehaviour {
 			try {
 				GameObject piece = gO.transform.GetChild (0).gameObject;
 				piece.GetComponent<Renderer> ().sortingLayerName = layer;
-			}catch(Exception E){}
+			}catch(Exception){}
 		}
 
 	}
@@ -393,7 +393,7 @@ public class GameLogic : MonoBehaviour {
 			GameObject hintPath;
 			try{
 				hintPath = tMap.transform.FindChild("path"+i).gameObject;
-			}catch(Exception E){
+			}catch(Exception){
 				break;
 			}
 			if (hintPath.transform.childCount == 0) {
@@ -1567,7 +1567,7 @@ public static void deployWaypoints(){
 			float bestLevelTime = 0;
 			try {
 				bestLevelTime = PLAYER_PROGRESS.progressData.progress [currentLevel].time;
-			}catch(Exception E){
+			}catch(Exception){
 			}
 			fs.updateTime (scoreTime, bestLevelTime);
 			fs.updateRate (score);
