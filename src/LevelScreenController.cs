@@ -289,7 +289,7 @@ public class LevelScreenController : MonoBehaviour {
     void disableSelectLevels() {
         for (int i = 0; i < scrollIcons.Length; i++) {
             if (levels[levels.Length - 4].locked) {
-                scrollIcons[i].GetComponent<ScrollLevelsIcon>().setUpperNavi(null);;
+                scrollIcons[i].GetComponent<ScrollLevelsIcon>().setUpperNavi(null);
             }
         }
     }
