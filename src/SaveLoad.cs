@@ -24,7 +24,6 @@ public static class SaveLoad
             BinaryFormatter bf = new BinaryFormatter();
             using FileStream file = File.Open(Application.persistentDataPath + "/savedGame.ppg", FileMode.Open);
             PLAYER_PROGRESS.progressData = (PLAYER_PROGRESS.PROGRES_DATA)bf.Deserialize(file);
-            file.Close();
             return true;
         }
         else
@@ -49,7 +48,6 @@ public static class SaveLoad
             BinaryFormatter bf = new BinaryFormatter();
             using FileStream file = File.Open(Application.persistentDataPath + "/settings.ppg", FileMode.Open);
             GLOBAL.settings = (GLOBAL.SETTINGS)bf.Deserialize(file);
-            file.Close();
             return true;
         }
         else
